@@ -1,0 +1,74 @@
+using UnityEngine;
+
+public class PausePanelEvents : MonoBehaviour {
+	public dfPanel PausePanel;
+	public dfPanel HUDPanel;
+	public GameObject bulletActionCamera;
+
+	public void OnClick(dfControl control,dfMouseEventArgs mouseEvent) {
+
+		// The click sound plays for every button, including ones not handled here.
+		GameObject.Find ("AudioManager").GetComponent<AudioSource> ().Play();
+
+		if(control.name=="ResumeButton") {
+			GameObject.Find ("AudioManager").GetComponent<AudioSource> ().enabled = false;
+			Time.timeScale=1;
+			PausePanel.IsVisible=false;
+			HUDPanel.IsVisible=true;
+
+		}
+		if(control.name=="MenuButton") {
+			// The interstitial is requested and shown before the scene load, so the ad appears
+			// over the next scene.
+			AdmobAd.Instance().LoadInterstitialAd(false);
+			AdmobAd.Instance().ShowInterstitialAd();
+			Application.LoadLevel("MainMenu");
+		}
+
+		if(control.name=="RestartButton") {
+
+		   AdmobAd.Instance().LoadInterstitialAd(false);
+			AdmobAd.Instance().ShowInterstitialAd();
+			// Clearing this makes the briefing play again after the reload.
+			brieftyping.typingFinished = false;
+			// Per-mission timer seconds and kill target: 90/2, 90/3, 120/5, 150/8. Static flags
+			// survive a scene reload, so each mission's soldier state is reset by hand.
+			if (LevelButtonEvents.levelButton == 1) {
+				TimeEvents.timer = 90;
+				TimeEvents.toKill = 2;
+				Hit_SoldiersofMenu.soldiersKilled = 0;
+				
+			} else if (LevelButtonEvents.levelButton == 2) {
+				TimeEvents.timer = 90;
+				TimeEvents.toKill = 3;
+				Hit_SoldiersLvL2.hitCount = 0;
+			}else if (LevelButtonEvents.levelButton == 3) {
+				TimeEvents.timer = 120;
+				TimeEvents.toKill = 5;
+				Hit_Soldier2LvL2.hitCount = 0;
+				Soldier2Moves.soldierDead1 = false;
+				Soldier3Moves.soldierDead2 = false;
+				Soldier4Moves.soldierDead3 = false;
+				Soldier5Moves.soldierDead4 = false;
+				Soldier6Moves.soldierDead5 = false;
+			}else if (LevelButtonEvents.levelButton == 4) {
+				TimeEvents.timer = 150;
+				TimeEvents.toKill = 8;
+				LastLevelSoldiers.reached1 = false;
+				Soldier2Lvl4.reached2 = false;
+				Soldier3Lvl4.reached3 = false;
+				Soldier4Lvl4.reached4 = false;
+				Soldier5Lvl44.reached5 = false;
+				Soldier6Lvl44.reached6 = false;
+				Soldier7Lvl44.reached7 = false;
+				Soldier8Lvl44.reached8 = false;
+			}
+			Gun.hasShot = false;
+			// Restart can come from a paused game with timeScale 0; without this the reloaded
+			// scene stays frozen.
+			Time.timeScale=1;
+			gamemanager.enemykilled = 0;
+			Application.LoadLevel(Application.loadedLevel);
+		}
+	}
+}
