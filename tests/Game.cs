@@ -12,6 +12,7 @@ static class Game
 {
 	static Game()
 	{
+		Scenes.Register();
 		Host.Register("Empty", () => { });
 	}
 
@@ -24,6 +25,25 @@ static class Game
 		Gun.hasShot = false;
 		PlayerPrefs.DeleteAll();
 		Host.Start(Host.scenes.FindIndex(s => s.Key == scene));
+	}
+
+	/// <summary>
+	/// Types the commands into the example's loop.
+	/// </summary>
+	public static void Play(params string[] lines)
+	{
+		foreach (string line in lines)
+			Commands.Run(line);
+	}
+
+	public static T Get<T>(string name) where T : Component
+	{
+		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	public static bool Shown(string name)
+	{
+		return GameObject.Find(name).GetComponent<dfControl>().Shown;
 	}
 
 	public static GameObject Make(string name, Transform parent, float x, float y, float z)

@@ -222,11 +222,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Sends the method to every component of the object that has it.
+		/// Sends the method to every component of the object that has it; a scene being built hears
+		/// nothing.
 		/// </summary>
 		internal static bool Send(GameObject go, string method, params object[] args)
 		{
 			bool heard = false;
+			if (building)
+				return false;
 			foreach (Component c in go.components.ToArray())
 				heard |= Call(c, method, args);
 			return heard;
