@@ -100,6 +100,8 @@ public static class Commands
 			guns[0].transform.rotation = Quaternion.LookRotation(target.transform.position + box.center - guns[0].transform.position);
 			guns[0].Shoot();
 		});
+		// The bullet's flight: its ray is cast when it starts, on the next frame.
+		Host.Frame(null);
 	}
 
 	static void Show()

@@ -135,7 +135,7 @@ public static class Scenes
 	static void Mission1(Transform root)
 	{
 		GameObject max = Name(Figure("Max", root, 0, 1, 10), "Max");
-		Box(max, 3);
+		max.GetComponent<BoxCollider>().size.x = 3;
 		max.AddComponent<Hit_SoldiersLvL3>();
 		max.AddComponent<MaxMovement>();
 		for (int i = 1; i <= 2; i++) {
@@ -294,6 +294,7 @@ public static class Scenes
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent;
 		go.transform.localPosition = new Vector3(x, y, z);
+		go.transform.localRotation = Quaternion.identity;
 		return go;
 	}
 

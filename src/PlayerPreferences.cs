@@ -10,8 +10,8 @@ public class PlayerPreferences : MonoBehaviour {
 			PlayerPrefs.SetInt ("UnlockedMissions", 1);
 				}
 
-		// The stored count must not exceed missionButtons.Length or indexing throws.
-		for (int i = 0; i < PlayerPrefs.GetInt ("UnlockedMissions"); i++) {
+		// Passing the last mission stores one more than there are buttons; the loop stops at the last.
+		for (int i = 0; i < PlayerPrefs.GetInt ("UnlockedMissions") && i < missionButtons.Length; i++) {
 			missionButtons [i].IsInteractive = true;
 			missionButtons [i].BackgroundSprite=null;
 				}

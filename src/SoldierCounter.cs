@@ -9,8 +9,7 @@ public class SoldierCounter : MonoBehaviour {
 
 	public static int hitCount;
 	/// <summary>
-	/// Kill targets indexed by LevelButtonEvents.levelButton; an index of 4 or more is outside this
-	/// array.
+	/// Kill targets of missions 1 to 4, indexed by LevelButtonEvents.levelButton - 1.
 	/// </summary>
 	public int[] enemytoKill = {2,3,5,8};
 	public dfPanel passedPanel;
@@ -25,7 +24,7 @@ public class SoldierCounter : MonoBehaviour {
 	void Update () {
 		// The flag is set only after the two-second wait, so a coroutine starts every frame until
 		// then.
-		if (gamemanager.enemykilled >= enemytoKill[LevelButtonEvents.levelButton] && !flag) {
+		if (gamemanager.enemykilled >= enemytoKill[LevelButtonEvents.levelButton - 1] && !flag) {
 			StartCoroutine (delay ());
 
 
@@ -39,8 +38,8 @@ public class SoldierCounter : MonoBehaviour {
 		passedPanel.GetComponent<dfTweenFloat> ().Play ();
 
 		// Only raises the saved unlock level, never lowers it; level 2 stores 3.
-		if (PlayerPrefs.GetInt ("PlayerOne") < LevelButtonEvents.levelButton + 1) {
-			PlayerPrefs.SetInt ("PlayerOne", LevelButtonEvents.levelButton + 1);
+		if (PlayerPrefs.GetInt ("UnlockedMissions") < LevelButtonEvents.levelButton + 1) {
+			PlayerPrefs.SetInt ("UnlockedMissions", LevelButtonEvents.levelButton + 1);
 		}
 		flag = true;
 		// Freezes gameplay; WaitForSeconds coroutines then stop advancing.

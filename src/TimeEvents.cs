@@ -62,7 +62,7 @@ public class TimeEvents : MonoBehaviour {
 			finalTimeLabel.Text = 90 - (int)timer + "s";
 
 		} else if (LevelButtonEvents.levelButton == 2) {
-			finalTimeLabel.Text = 95 - (int)timer + "s";
+			finalTimeLabel.Text = 90 - (int)timer + "s";
 
 		} 
 		else if (LevelButtonEvents.levelButton == 3) {

@@ -18,13 +18,43 @@ static class Game
 
 	public static void Start(string scene)
 	{
+		PlayerPrefs.DeleteAll();
+		Relaunch(scene);
+	}
+
+	/// <summary>
+	/// The program started again: statics cleared, the preferences read again from their file.
+	/// </summary>
+	public static void Relaunch(string scene)
+	{
 		foreach (System.Type type in typeof(gamemanager).Assembly.GetTypes())
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				if (!field.IsLiteral && !field.IsInitOnly)
 					field.SetValue(null, field.FieldType.IsValueType ? System.Activator.CreateInstance(field.FieldType) : null);
 		Gun.hasShot = false;
-		PlayerPrefs.DeleteAll();
+		PlayerPrefs.values = null;
 		Host.Start(Host.scenes.FindIndex(s => s.Key == scene));
+	}
+
+	/// <summary>
+	/// Opens mission n from the menu of a player who has unlocked n missions.
+	/// </summary>
+	public static void Mission(int n)
+	{
+		Start("MainMenu");
+		PlayerPrefs.SetInt("UnlockedMissions", n);
+		PlayerPrefs.Save();
+		Relaunch("MainMenu");
+		Play("click PlayButton", "click Button" + n);
+	}
+
+	/// <summary>
+	/// Mission 1 won: Max out of the line of fire, then both soldiers shot, and the two seconds of
+	/// the pass.
+	/// </summary>
+	public static void PassMission1()
+	{
+		Play("wait 0.1", "shoot Max", "wait 0.1", "shoot Soldier1", "shoot Soldier2", "wait 2.1");
 	}
 
 	/// <summary>

@@ -41,7 +41,8 @@ public class HitTests
 		hitter.finalKilled = new GameObject("FinalKillLabel").AddComponent<dfLabel>();
 		gamemanager.enemykilled = 2;
 
-		Host.Frame(() => Object.Instantiate(bullet, new Vector3(0, 1, 0), Quaternion.identity));
+		Object.Instantiate(bullet, new Vector3(0, 1, 0), Quaternion.identity);
+		Host.Frame(null);
 
 		Assert.Equal("3", hitter.killedLabel.Text);
 		Assert.Equal("3", hitter.finalKilled.Text);

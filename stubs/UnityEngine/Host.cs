@@ -93,7 +93,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame; input, such as a click, is handed in after the Start calls and before Update.
+		/// One frame; input, such as a click, is handed in after the Update calls, before the
+		/// coroutines and the end of the frame.
 		/// </summary>
 		public static void Frame(Action input)
 		{
@@ -102,14 +103,14 @@ namespace UnityEngine
 			now += Time.deltaTime;
 			foreach (Behaviour b in Live())
 				Begin(b);
-			if (input != null)
-				Guard(input, "input");
 			foreach (Behaviour b in Live()) {
 				if (Alive(b)) {
 					Begin(b);
 					Call(b, "Update");
 				}
 			}
+			if (input != null)
+				Guard(input, "input");
 			foreach (Routine r in routines.ToArray()) {
 				if (r.owner.destroyed || r.owner.gameObject.destroyed || !r.owner.gameObject.activeInHierarchy)
 					routines.Remove(r);
@@ -147,6 +148,8 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parent == null)
 					Enable(go);
+			foreach (Behaviour b in Live())
+				Begin(b);
 		}
 
 		static List<Behaviour> Live()
