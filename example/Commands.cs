@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class Commands
 {
-	const string Usage = "usage: click NAME | slide NAME VALUE | shoot NAME | key KEY [SECONDS] | mouse DX DY | wait SECONDS | show [NAME]";
+	const string Usage = "usage: click NAME | slide NAME VALUE | shoot NAME | key KEY[+KEY] [SECONDS] | mouse DX DY | wait SECONDS | show [NAME]";
 
 	public static void Run(string line)
 	{
@@ -17,16 +17,17 @@ public static class Commands
 		string command = words[0] + "/" + words.Length;
 		float a = 1;
 		float b = 0;
-		KeyCode key;
+		List<KeyCode> keys = new List<KeyCode>();
 		if (command == "click/2")
 			Click(words[1]);
 		else if (command == "slide/3" && Number(words[2], out a))
 			Slide(words[1], a);
 		else if (command == "shoot/2")
 			Shoot(words[1]);
-		else if ((command == "key/2" || command == "key/3" && Number(words[2], out a)) && Enum.TryParse(words[1], true, out key) && Enum.IsDefined(typeof(KeyCode), key)) {
+		else if ((command == "key/2" || command == "key/3" && Number(words[2], out a)) && Keys(words[1], keys)) {
 			int frames = words.Length == 3 ? Math.Max(1, (int)Math.Round(a / Host.FrameStep)) : 1;
-			Host.Hold(key, frames);
+			foreach (KeyCode key in keys)
+				Host.Hold(key, frames);
 			Host.Run(frames * Host.FrameStep);
 		} else if (command == "mouse/3" && Number(words[1], out a) && Number(words[2], out b)) {
 			Host.MoveMouse(a, b);
@@ -44,6 +45,20 @@ public static class Commands
 	static bool Number(string word, out float value)
 	{
 		return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+	}
+
+	/// <summary>
+	/// One key, or several held together joined by '+', such as LeftShift+W.
+	/// </summary>
+	static bool Keys(string word, List<KeyCode> keys)
+	{
+		foreach (string name in word.Split('+')) {
+			KeyCode key;
+			if (!Enum.TryParse(name, true, out key) || !Enum.IsDefined(typeof(KeyCode), key))
+				return false;
+			keys.Add(key);
+		}
+		return true;
 	}
 
 	static List<T> Controls<T>(string name) where T : dfControl
@@ -153,6 +168,8 @@ public static class Commands
 			return " destination " + ((NavMeshAgent)c).destination + " speed " + Text(((NavMeshAgent)c).speed);
 		if (c is AudioSource)
 			return " volume " + Text(((AudioSource)c).volume) + (((AudioSource)c).isPlaying ? " playing" : "");
+		if (c is Camera)
+			return " depth " + Text(((Camera)c).depth);
 		if (c is GunHanddle)
 			return ((GunHanddle)c).zoomed ? " zoomed" : " not zoomed";
 		if (c is dfLabel)

@@ -57,9 +57,7 @@ public class SoldierMovingforMenu : MonoBehaviour {
 			}
 		
 		}
-		// This assigns rather than compares, so the block runs every frame and also activates
-		// FPSCam.
-		if (FPSCam.active = true) {
+		if (FPSCam.active == true) {
 			gameObject.GetComponent<SoldierMoving> ().enabled = true;
 			HUDPanel.IsVisible = true;
 		}
