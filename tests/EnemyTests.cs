@@ -110,7 +110,7 @@ public class EnemyTests
 		enemyfiring watcher = Get<enemyfiring>("Watcher");
 		watcher.accuracy = 0;
 		Game.Play("wait 2.1");
-		Assert.Equal(1, Host.log.FindAll(line => line == "Player Hitted").Count);
+		Assert.Single(Host.log, line => line == "Player Hitted");
 		GameObject.Find("Player").GetComponent<BoxCollider>().enabled = false;
 		Host.Frame(() => watcher.FireBullet());
 		Assert.Null(GameObject.Find("Bullet(Clone)"));
