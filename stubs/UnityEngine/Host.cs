@@ -164,7 +164,7 @@ namespace UnityEngine
 
 		static bool Alive(Behaviour b)
 		{
-			return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy && objects.Contains(b.gameObject);
+			return !b.destroyed && !b.gameObject.destroyed && b.enabled && b.gameObject.activeInHierarchy;
 		}
 
 		static void Begin(Behaviour b)
