@@ -17,7 +17,7 @@ public class Hit_Soldier5LvL2 : AS_BulletHiter {
 
 	Transform maxTransform;
 
-	void start (){
+	void Start (){
 		Time.timeScale = 1.0f;
 		killedLabel.Text = gamemanager.enemykilled.ToString();
 

@@ -8,7 +8,7 @@ public class Hit_Soldier6LvL2 : AS_BulletHiter {
 
     Transform maxTransform;
 
-    void start(){
+    void Start(){
         Time.timeScale = 1.0f;
 
 

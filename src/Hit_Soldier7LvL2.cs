@@ -7,7 +7,7 @@ public class Hit_Soldier7LvL2 : AS_BulletHiter {
     public GameObject raggedSoldier;
 
     Transform maxTransform;
-	void start (){
+	void Start (){
 		Time.timeScale = 1.0f;
 
 		

@@ -13,7 +13,7 @@ public class Hit_SoldierLastLevel : AS_BulletHiter
     Transform maxTransform;
     public dfPanel PassedPanel;
 
-    void start()
+    void Start()
     {
         hitCounter = 0;
         Time.timeScale = 1.0f;

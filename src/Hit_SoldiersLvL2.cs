@@ -20,7 +20,7 @@ public class Hit_SoldiersLvL2 : AS_BulletHiter
     public dfPanel MissionPassedPanel;
     public dfPanel HUDPanel;
 
-    void start()
+    void Start()
     {
         Time.timeScale = 1.0f;
 		killedlabel.Text = gamemanager.enemykilled.ToString ();

@@ -16,7 +16,7 @@ public class Hit_SoldiersofMenu : AS_BulletHiter
 	public dfLabel finalTime;
     Transform maxTransform;
 
-    void start()
+    void Start()
     {
         soldiersKilled = 0;
         Time.timeScale = 1.0f;
