@@ -13,10 +13,11 @@ public class MainMenuPanel : MonoBehaviour {
 	
 
 	/// <summary>
-	/// When returning from a finished level, the main menu starts on mission select.
+	/// When returning from a finished level, the main menu starts on mission select, this once.
 	/// </summary>
 	void Start () {
 		if (missionsManager) {			
+			missionsManager = false;
 			MainmenuPanel.IsVisible = false;
 			SelectMissionPanel.IsVisible = true;
 		}

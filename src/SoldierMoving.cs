@@ -25,12 +25,11 @@ public class SoldierMoving : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// A distance of exactly zero is rarely reached, so this turn-around may seldom trigger.
-		if (Vector3.Distance(agent.transform.position, soldOrigin.transform.position) <= 0) {
+		if (Vector3.Distance(agent.transform.position, soldOrigin.transform.position) <= 1) {
 			agent.destination = soldDestination.transform.position;
 			Debug.Log ("Origin reached");
 		}
-		if (Vector3.Distance (agent.transform.position, soldDestination.position) <= 0) {
+		if (Vector3.Distance (agent.transform.position, soldDestination.position) <= 1) {
 			agent.destination = soldOrigin.transform.position;
 			Debug.Log ("Dest reached");
 		}
