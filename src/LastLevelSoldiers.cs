@@ -5,7 +5,8 @@ public class LastLevelSoldiers : MonoBehaviour {
 	public Transform SoldiersDest;
 
 	/// <summary>
-	/// These are static, so they survive scene reloads and must be reset by the menus.
+	/// These are static, so they survive scene reloads: the menus reset reached1, and Start the
+	/// firing time.
 	/// </summary>
 	public static float timing = 0f;
 	public static bool reached1 = false;
@@ -13,6 +14,7 @@ public class LastLevelSoldiers : MonoBehaviour {
 	NavMeshAgent agent;
 
 	void Start () {
+		timing = 0;
 
 		agent = this.gameObject.GetComponent<NavMeshAgent> ();
 		agent.SetDestination (SoldiersDest.transform.position);

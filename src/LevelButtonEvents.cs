@@ -10,6 +10,10 @@ public class LevelButtonEvents : MonoBehaviour {
 	public void OnClick(dfControl control, dfMouseEventArgs mouseEvent)
 	{
 		GameObject.Find ("Main Camera").GetComponent<AudioSource> ().Play ();
+		// A level left through a menu keeps its kills and its shot, so every level starts them
+		// afresh.
+		gamemanager.enemykilled = 0;
+		Gun.hasShot = false;
 		// Level 1 gives 90 seconds to get 2 kills.
 		if (control.name == "Button1") {
 
@@ -19,6 +23,8 @@ public class LevelButtonEvents : MonoBehaviour {
 			levelButton = 1;
 			TimeEvents.timer = 90;
 			TimeEvents.toKill = 2;
+			SoldierMovingforMenu.hasReached = false;
+			SoldierMovingforMenu.maxDead = false;
 			Application.LoadLevel("Scene1");
 		}
 		if (control.name == "Button2") {

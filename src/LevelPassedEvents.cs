@@ -25,6 +25,8 @@ public class LevelPassedEvents : MonoBehaviour {
 				TimeEvents.timer = 90;
 				TimeEvents.toKill = 2;
 				Hit_SoldiersofMenu.soldiersKilled = 0;
+				SoldierMovingforMenu.hasReached = false;
+				SoldierMovingforMenu.maxDead = false;
 			} else if (LevelButtonEvents.levelButton == 2) {
 				TimeEvents.timer = 90;
 				TimeEvents.toKill = 3;

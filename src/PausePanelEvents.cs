@@ -22,6 +22,8 @@ public class PausePanelEvents : MonoBehaviour {
 			// over the next scene.
 			AdmobAd.Instance().LoadInterstitialAd(false);
 			AdmobAd.Instance().ShowInterstitialAd();
+			// Cleared so the briefing types again the next time a mission starts.
+			brieftyping.typingFinished = false;
 			Application.LoadLevel("MainMenu");
 		}
 
@@ -37,6 +39,8 @@ public class PausePanelEvents : MonoBehaviour {
 				TimeEvents.timer = 90;
 				TimeEvents.toKill = 2;
 				Hit_SoldiersofMenu.soldiersKilled = 0;
+				SoldierMovingforMenu.hasReached = false;
+				SoldierMovingforMenu.maxDead = false;
 				
 			} else if (LevelButtonEvents.levelButton == 2) {
 				TimeEvents.timer = 90;

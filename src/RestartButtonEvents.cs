@@ -18,6 +18,8 @@ public class RestartButtonEvents : MonoBehaviour {
 				TimeEvents.timer = 90;
 				TimeEvents.toKill = 2;
 				Hit_SoldiersofMenu.soldiersKilled = 0;
+				SoldierMovingforMenu.hasReached = false;
+				SoldierMovingforMenu.maxDead = false;
 			
 			} else if (LevelButtonEvents.levelButton == 2) {
 				TimeEvents.timer = 90;

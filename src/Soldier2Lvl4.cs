@@ -7,13 +7,14 @@ public class Soldier2Lvl4 : MonoBehaviour {
 	private NavMeshAgent agent;
 	// Use this for initialization
 	void Start () {
+		timing = 0;
 		agent = gameObject.GetComponent<NavMeshAgent> ();
 		
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// timing is static, so it is shared by every instance and is not reset on restart.
+		// timing is static, so it is shared by every instance and Start resets it.
 		timing += Time.deltaTime;
 		// After 8 seconds this soldier starts moving.
 		if(timing>= 8)

@@ -7,6 +7,7 @@ public class Soldier3Lvl4 : MonoBehaviour {
 	private NavMeshAgent agent;
 	// Use this for initialization
 	void Start () {
+		timing = 0;
 		agent = gameObject.GetComponent<NavMeshAgent> ();
 		
 	}

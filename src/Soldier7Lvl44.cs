@@ -12,6 +12,7 @@ public class Soldier7Lvl44 : MonoBehaviour {
 	public static bool reached7;
 
 	void Start () {
+		timing = 0;
 
 		agent = gameObject.GetComponent<NavMeshAgent> ();
 

@@ -11,6 +11,7 @@ public class Soldier8Lvl44 : MonoBehaviour {
 	public static bool reached8;
 
 	void Start () {
+		timing = 0;
 		agent = gameObject.GetComponent<NavMeshAgent> ();
 
 	}

@@ -40,6 +40,11 @@ public class EnemyTests
 		Assert.Equal(3f, Get<NavMeshAgent>("Soldier1").speed);
 		Assert.Equal("StandingFire", Get<Animation>("Soldier1").playing);
 		Assert.Contains("Player Hitted", Host.log);
+		Game.Mission(1);
+		Game.Play("wait 11.5", "shoot Soldier1", "shoot Soldier2", "wait 2.1", "click RestartButton", "wait 1");
+		Assert.NotNull(GameObject.Find("Max"));
+		Game.Play("wait 6.5");
+		Assert.Null(GameObject.Find("Max"));
 	}
 
 	[Fact]

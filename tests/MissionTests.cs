@@ -115,8 +115,12 @@ public class MissionTests
 		Assert.Equal(90f, TimeEvents.timer);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(brieftyping.typingFinished);
-		Game.Play("click SkipButton", "click PauseButton", "click MenuButton");
+		Game.Play("click SkipButton", "wait 0.1", "shoot Driver", "click PauseButton", "click MenuButton");
 		Assert.Equal(0, Application.loadedLevel);
+		Assert.False(brieftyping.typingFinished);
+		Game.Play("click PlayButton", "click Button1");
+		Assert.Equal(0, gamemanager.enemykilled);
+		Assert.False(Gun.hasShot);
 	}
 
 	[Fact]
@@ -136,6 +140,8 @@ public class MissionTests
 		Game.Play("click PauseButton", "click RestartButton");
 		Assert.False(Soldier2Lvl4.reached2);
 		Assert.Equal(150f, TimeEvents.timer);
+		Game.Play("click SkipButton", "wait 1");
+		Assert.False(Soldier2Lvl4.reached2);
 	}
 
 	[Fact]
