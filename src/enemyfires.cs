@@ -39,7 +39,7 @@ public class enemyfires : MonoBehaviour {
 		if(Physics.Raycast(firingposition.transform.position,firingposition.transform.forward,out hit))
 		{
 			
-			Instantiate(bullet,firingposition.        transform.position,firingposition.transform.rotation);
+			Instantiate(bullet,firingposition.transform.position,firingposition.transform.rotation);
 			firingposition.transform.localEulerAngles = new Vector3(0f,0f,0f);
 			Debug.Log(hit.transform.name + " Hitted");
 		}
