@@ -34,8 +34,6 @@ public class SoldierMovingforMenu : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float distance;
-		distance = Vector3.Distance (agent.transform.position, soldOrigin.transform.position);
 		if (Vector3.Distance (agent.transform.position, soldOrigin.position) <= 1) {
 			hasReached = true;
 		}
