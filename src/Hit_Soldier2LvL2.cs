@@ -23,8 +23,8 @@ public class Hit_Soldier2LvL2 : AS_BulletHiter {
 		base.OnHit(hit, bullet);
 		// The collider goes first so that no second bullet counts this soldier again.
 		Destroy(this.gameObject.GetComponent<BoxCollider>());
-		GameObject bald = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
-		Hit_Soldier5LvL2.CopyTransformsRecurse(this.transform, bald);
+		GameObject ragdoll = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
+		Hit_Soldier5LvL2.CopyTransformsRecurse(this.transform, ragdoll);
 		Destroy(this.gameObject, 1f);
 		this.gameObject.SetActive(false);
 	}

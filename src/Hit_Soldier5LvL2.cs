@@ -3,7 +3,7 @@ using UnityEngine;
 public class Hit_Soldier5LvL2 : AS_BulletHiter {
 
     public GameObject fire;
-    GameObject bald;
+    GameObject ragdoll;
     public GameObject raggedSoldier;
 
     public GunHanddle gunhandle;
@@ -47,8 +47,8 @@ public class Hit_Soldier5LvL2 : AS_BulletHiter {
         // Removing the collider first stops further bullets from hitting this soldier during the
         // one-second delay before it is destroyed.
         Destroy(this.gameObject.GetComponent<BoxCollider>());
-        GameObject bald = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
-        CopyTransformsRecurse(this.transform, bald);
+        GameObject ragdoll = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
+        CopyTransformsRecurse(this.transform, ragdoll);
         Destroy(this.gameObject, 1f);
         this.gameObject.SetActive(false);
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Hit_Soldier6LvL2 : AS_BulletHiter {
 
     public GameObject fire;
-    GameObject bald;
+    GameObject ragdoll;
     public GameObject raggedSoldier;
 
     Transform maxTransform;
@@ -30,8 +30,8 @@ public class Hit_Soldier6LvL2 : AS_BulletHiter {
         base.OnHit(hit, bullet);
         // Dropping the collider stops repeat hits during the one-second destroy delay.
         Destroy(this.gameObject.GetComponent<BoxCollider>());
-        GameObject bald = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
-        CopyTransformsRecurse(this.transform, bald);
+        GameObject ragdoll = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
+        CopyTransformsRecurse(this.transform, ragdoll);
         Destroy(this.gameObject, 1f);
         this.gameObject.SetActive(false);
 

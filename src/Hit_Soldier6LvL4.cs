@@ -3,7 +3,7 @@ using UnityEngine;
 public class Hit_Soldier6LvL4 : AS_BulletHiter {
 
     public GameObject fire;
-    GameObject bald;
+    GameObject ragdoll;
     public GameObject raggedSoldier;
 
     Transform maxTransform;
@@ -31,8 +31,8 @@ public class Hit_Soldier6LvL4 : AS_BulletHiter {
         // Removing the box collider first stops further raycast hits while the object waits one
         // second to be destroyed.
         Destroy(this.gameObject.GetComponent<BoxCollider>());
-        GameObject bald = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
-        CopyTransformsRecurse(this.transform, bald);
+        GameObject ragdoll = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
+        CopyTransformsRecurse(this.transform, ragdoll);
         Destroy(this.gameObject, 1f);
         this.gameObject.SetActive(false);
 

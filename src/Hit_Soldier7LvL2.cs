@@ -3,7 +3,7 @@ using UnityEngine;
 public class Hit_Soldier7LvL2 : AS_BulletHiter {
 
     public GameObject fire;
-    GameObject bald;
+    GameObject ragdoll;
     public GameObject raggedSoldier;
 
     Transform maxTransform;
@@ -29,8 +29,8 @@ public class Hit_Soldier7LvL2 : AS_BulletHiter {
         // The collider goes first so that no more bullets register on this soldier before the
         // delayed destroy.
         Destroy(this.gameObject.GetComponent<BoxCollider>());
-        GameObject bald = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
-        CopyTransformsRecurse(this.transform, bald);
+        GameObject ragdoll = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
+        CopyTransformsRecurse(this.transform, ragdoll);
         Destroy(this.gameObject, 1f);
         this.gameObject.SetActive(false);
 

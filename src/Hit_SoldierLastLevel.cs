@@ -4,7 +4,7 @@ public class Hit_SoldierLastLevel : AS_BulletHiter
 {
 
     public GameObject fire;
-    GameObject bald;
+    GameObject ragdoll;
     public GameObject raggedSoldier;
 
     public static int hitCounter;
@@ -40,8 +40,8 @@ public class Hit_SoldierLastLevel : AS_BulletHiter
         // With no collider left, a second bullet cannot count this soldier twice during the
         // one-second wait.
         Destroy(this.gameObject.GetComponent<BoxCollider>());
-        GameObject bald = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
-        CopyTransformsRecurse(this.transform, bald);
+        GameObject ragdoll = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
+        CopyTransformsRecurse(this.transform, ragdoll);
         Destroy(this.gameObject, 1f);
         this.gameObject.SetActive(false);
 

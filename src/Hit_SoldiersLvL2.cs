@@ -4,7 +4,7 @@ public class Hit_SoldiersLvL2 : AS_BulletHiter
 {
 
     public GameObject fire;
-    GameObject bald;
+    GameObject ragdoll;
     public GameObject raggedSoldier;
 
     public GunHanddle gunhandle;
@@ -47,8 +47,8 @@ public class Hit_SoldiersLvL2 : AS_BulletHiter
         // Removing the collider first is what keeps the kill from being counted twice while the
         // object lives for one more second.
         Destroy(this.gameObject.GetComponent<BoxCollider>());
-        GameObject bald = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
-        CopyTransformsRecurse(this.transform, bald);
+        GameObject ragdoll = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
+        CopyTransformsRecurse(this.transform, ragdoll);
         Destroy(this.gameObject, 1f);
         this.gameObject.SetActive(false);
 

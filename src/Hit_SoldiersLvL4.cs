@@ -3,7 +3,7 @@ using UnityEngine;
 public class Hit_SoldiersLvL4 : AS_BulletHiter {
 
     public GameObject fire;
-    GameObject bald;
+    GameObject ragdoll;
     public GameObject raggedSoldier;
 
     Transform maxTransform;
@@ -28,8 +28,8 @@ public class Hit_SoldiersLvL4 : AS_BulletHiter {
         base.OnHit(hit, bullet);
         // Removing the collider first stops repeat hits before the one-second destroy.
         Destroy(this.gameObject.GetComponent<BoxCollider>());
-        GameObject bald = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
-        CopyTransformsRecurse(this.transform, bald);
+        GameObject ragdoll = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
+        CopyTransformsRecurse(this.transform, ragdoll);
         Destroy(this.gameObject, 1f);
         this.gameObject.SetActive(false);
 

@@ -4,7 +4,7 @@ public class Hit_SoldiersofMenu : AS_BulletHiter
 {
 
     public GameObject fire;
-    GameObject bald;
+    GameObject ragdoll;
     public GameObject raggedSoldier;
     public static int soldiersKilled;
     public GunHanddle gunhandle;
@@ -41,8 +41,8 @@ public class Hit_SoldiersofMenu : AS_BulletHiter
         // Without its collider the soldier cannot be hit, and counted, again during the one-second
         // destroy delay.
         Destroy(this.gameObject.GetComponent<BoxCollider>());
-        GameObject bald = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
-        CopyTransformsRecurse(this.transform, bald);
+        GameObject ragdoll = Instantiate(raggedSoldier, this.transform.position, this.transform.rotation) as GameObject;
+        CopyTransformsRecurse(this.transform, ragdoll);
         Destroy(this.gameObject, 1f);
         this.gameObject.SetActive(false);
 
